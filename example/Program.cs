@@ -1,6 +1,8 @@
 // The start: plays the Unity engine's part. It builds the menu scene's objects, starts their scripts, and sends
-// each line of standard input to cMenu as a button would, then prints what the screen shows.
+// each line of standard input to cMenu as a button would, then prints what the screen shows. Once GenerateLevel
+// is loaded, it plays that scene's part for the bike alone: each line is then one frame with the keys it names.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public class Program
@@ -46,16 +48,33 @@ public class Program
 		return obj;
 	}
 
+	// The bike of the GenerateLevel scene.
+	public static cBikeAnim buildBike()
+	{
+		GameObject bike = new GameObject("Bike");
+		bike.AddComponent<SpriteRenderer>();
+		return bike.AddComponent<cBikeAnim>();
+	}
+
 	static void Main()
 	{
 		cMenu menu = buildMenuScene();
 		menu.gameObject.SendMessage("Start");
 		printMenu(menu);
 
+		cBikeAnim bike = null;
 		string line;
 		while(!Application.m_isQuitting && (line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if(bike)
+			{
+				Input.m_keysHeld = words.Select(Enum.Parse<KeyCode>).ToHashSet();
+				Time.deltaTime = 1f / 30;
+				bike.gameObject.SendMessage("Update");
+				Console.WriteLine(bike.GetComponent<SpriteRenderer>().sprite.texture.name);
+				continue;
+			}
 			if(words.Length == 0)
 			{
 				continue;
@@ -70,7 +89,9 @@ public class Program
 			else if(Application.loadedLevelName != null)
 			{
 				Console.WriteLine("Loaded " + Application.loadedLevelName + ", level " + cBikeGlobal.m_currentLevel);
-				return;
+				bike = buildBike();
+				bike.gameObject.SendMessage("Start");
+				Console.WriteLine(bike.GetComponent<SpriteRenderer>().sprite.texture.name);
 			}
 			else
 			{
