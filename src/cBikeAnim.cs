@@ -18,7 +18,7 @@ public class cBikeAnim : MonoBehaviour {
 	void Start () 
 	{
 		// load sprites
-		int biceIndex = cBikeGlobal.m_curBikeIndex+1;	
+		int bikeIndex = cBikeGlobal.m_curBikeIndex+1;	
 
 		m_sprites = new Sprite[21];
 
@@ -26,7 +26,7 @@ public class cBikeAnim : MonoBehaviour {
 		{
 			// The bike folder is 1-based. For example, bike index 0 and frame 7 load
 			// Bikes/b1/b1_0007.
-			string fileName = "Bikes/b" + biceIndex + "/b" + biceIndex + "_00";
+			string fileName = "Bikes/b" + bikeIndex + "/b" + bikeIndex + "_00";
 
 			if(i<10)
 			{

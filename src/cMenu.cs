@@ -38,7 +38,7 @@ public class cMenu : MonoBehaviour
 	{
 			activateMenu(2);
 			// activateMenu(2) hides stages 1 and up, then stage 0 is shown.
-			acivateStage(0);
+			activateStage(0);
 	}
 
 
@@ -111,7 +111,7 @@ public class cMenu : MonoBehaviour
 	void onStage(string stageIndex)
 	{
 		// Button strings are 1-based, while stage indices are 0-based.
-		acivateStage(int.Parse(stageIndex)-1);
+		activateStage(int.Parse(stageIndex)-1);
 	}
 
 	void onSelectBike(string bikeIndexStr)
@@ -148,7 +148,7 @@ public class cMenu : MonoBehaviour
 	}
 
 
-	void acivateStage(int index)
+	void activateStage(int index)
 	{
 		// Only the upper bound is clamped.
 		if(index > 4)
@@ -201,7 +201,7 @@ public class cMenu : MonoBehaviour
 
 		if(cBikeGlobal.m_curMenu == 2)
 		{
-			acivateStage(0);
+			activateStage(0);
 		}
 
 
@@ -233,15 +233,15 @@ public class cMenu : MonoBehaviour
 					levelStr = "" + i;
 				}
 				
-				GameObject leveButton = levelsTr.FindChild(levelStr).FindChild("Button").gameObject;
+				GameObject levelButton = levelsTr.FindChild(levelStr).FindChild("Button").gameObject;
 				
 				if((h*20 + i) <= progress)
 				{
-					leveButton.SetActive(true);
+					levelButton.SetActive(true);
 				}
 				else
 				{
-					leveButton.SetActive(false);
+					levelButton.SetActive(false);
 				}
 			}
 
